@@ -57,6 +57,7 @@ namespace TwitterTM
 				if (DataAccess.Instance.TokenSecret.Equals(string.Empty) || DataAccess.Instance.Token.Equals(string.Empty))
 				{
 					MessageBox.Show("Auth fail! Click on Change User to Login and download your twits",@"Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					refresh = false;
 				}
 				if (refresh == true)
 				{
@@ -234,7 +235,7 @@ namespace TwitterTM
 		//Update-on-realtime thread.
 		void T_ChekUpdate(){
 			Version remoteversion = null;
-			string url = "http://www.torlavan.example/Apps/updates.xml";
+			string url = Properties.Settings.Default.UpdateUrl;
 			XmlTextReader reader = new XmlTextReader(url);
 			reader.DtdProcessing = DtdProcessing.Ignore;
 			try
