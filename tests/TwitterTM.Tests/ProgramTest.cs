@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Configuration;
 using System.Drawing;
 using System.IO;
@@ -67,10 +68,26 @@ public abstract class ProgramTest
         List<TwitterStatus> timeline = service.ListTweetsOnUserTimeline(1, 200).Reverse().ToList();
         Save(Stored("timeline.ttm"), timeline);
         Save(Stored("user.ttm"), service.GetUserProfile());
+        File.Copy(Path.Combine(Root, "twitter", account + ".png"), Stored("UserIcon.jpg"), true);
         CFileINI ini = Ini();
         ini.WriteValue("TwitTimeMachine", "Token", account);
         ini.WriteValue("TwitTimeMachine", "TokenSecret", "secret");
         ini.WriteValue("TwitTimeMachine", "RefreshOnStart", refreshOnStart);
+    }
+
+    /// <summary>The main window, started with no dialog on the way, once its user picture is in.</summary>
+    protected static MainForm Started()
+    {
+        MainForm form = new MainForm();
+        Assert.Empty(Answering(() => { form.Show(); PictureLoaded(form); }, null));
+        return form;
+    }
+
+    /// <summary>Waits, as the window does, for the user picture that DownloadImageImportBKG brings.</summary>
+    protected static void PictureLoaded(MainForm form)
+    {
+        while (((BackgroundWorker)Field(form, "DownloadImageImportBKG")).IsBusy)
+            Application.DoEvents();
     }
 
     protected static void Save(string file, object data)
