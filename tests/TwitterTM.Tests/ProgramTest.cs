@@ -18,7 +18,7 @@ using Xunit;
 /// Gives each test its own ApplicationData (XDG_CONFIG_HOME under Mono), accounts folder
 /// (TWITTER_STUB_DIR), update feed address and DataAccess, and answers the program's dialogs.
 /// </summary>
-public abstract class ProgramTest
+public abstract class ProgramTest : IDisposable
 {
     protected readonly string Root = Path.Combine(Path.GetTempPath(), "ttm-test-" + Guid.NewGuid().ToString("N"));
 
@@ -29,6 +29,11 @@ public abstract class ProgramTest
         Environment.SetEnvironmentVariable("TWITTER_STUB_DIR", Path.Combine(Root, "twitter"));
         SetUpdateUrl(Path.Combine(Root, "no-feed.xml"));
         typeof(DataAccess).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(Root, true);
     }
 
     protected static void SetUpdateUrl(string url)
