@@ -129,8 +129,8 @@ public abstract class ProgramTest : IDisposable
     }
 
     /// <summary>
-    /// Runs the action on this thread while a timer answers each modal dialog that it opens: prepare
-    /// may fill the dialog in, then the first of the buttons (or else OK) that the dialog has is clicked.
+    /// Runs the action on this thread while a timer answers each window that it opens: prepare may
+    /// fill the window in, then the first of the buttons (or else OK) that a modal dialog has is clicked.
     /// Returns the messages of the dialogs answered, in order.
     /// </summary>
     protected static List<string> Answering(Action action, Action<Form> prepare, params string[] buttons)
@@ -141,10 +141,12 @@ public abstract class ProgramTest : IDisposable
         timer.Interval = 20;
         timer.Tick += delegate
         {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToList())
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !answered.Contains(f)).ToList())
             {
                 if (prepare != null)
                     prepare(dialog);
+                if (!dialog.Modal)
+                    continue;
                 List<Button> all = Controls(dialog).OfType<Button>().ToList();
                 Button button = buttons.Concat(new[] { "OK" }).SelectMany(b => all.Where(c => c.Text == b)).FirstOrDefault();
                 if (button == null)

@@ -32,12 +32,7 @@ public class SignInTests : ProgramTest
                 window.Close();
             }
         };
-        Timer timer = new Timer();
-        timer.Interval = 20;
-        timer.Tick += delegate { foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms))) close(f); };
-        timer.Start();
-        typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
-        timer.Dispose();
+        Answering(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, null), close);
 
         Assert.Equal("Twitter Time Machine 2011-06-07", shown);
     }
