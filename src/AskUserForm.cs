@@ -249,10 +249,11 @@ namespace TwitterTM
                 for (int i = 0; i < NumTwits; i++)
                 {
                     bool isRetreived = false;
+                    int tries = 0;
 
-                    // The same page is requested again until it yields a post with an Author. A
-                    // post without one stops reading that page.
-                    while (!(isRetreived))
+                    // The same page is requested again, up to three times, until it yields a post
+                    // with an Author. A post without one stops reading that page.
+                    while (!(isRetreived) && tries++ < 3)
                     {
                         // Page numbers start at 1, hence i + 1.
                         IEnumerable<TwitterStatus> bufTimeline = _Tservice.ListTweetsOnUserTimeline(i + 1, 200);
@@ -295,6 +296,7 @@ namespace TwitterTM
             catch (System.Exception)
             {
                 MessageBox.Show("Uh... this is an error that should not appear!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                DataAccess.Instance.ProgressDownload = 95;
             }
         }
 
@@ -351,34 +353,33 @@ namespace TwitterTM
                         _Tservice.AuthenticateWith(DataAccess.Instance.Token, DataAccess.Instance.TokenSecret);
                         //Refresh
                         int i = 1;
-                        // Each page of posts newer than lastTS is reversed to oldest first and
-                        // appended. Appending stops at new_ts, so later posts on that page are
-                        // left out.
+                        // The pages of posts newer than lastTS are read until one comes back
+                        // empty, then reversed to oldest first and appended. Appending stops at
+                        // new_ts, so posts written since it are left out.
+                        List<TwitterStatus> buf = new List<TwitterStatus>();
                         while (loop)
                         {
                             IEnumerable<TwitterStatus> sinceTweets = _Tservice.ListTweetsOnUserTimelineSince(lastTS.Id, i, 200);
-                            List<TwitterStatus> buf = new List<TwitterStatus>();
+                            loop = false;
                             foreach (TwitterStatus stat in sinceTweets)
                             {
                                 buf.Add(stat);
-                            }
-                            //sort correctly
-                            buf.Reverse();
-                            //Add & Check
-                            foreach (TwitterStatus stat in buf)
-                            {
-                                DataAccess.Instance.TotalTimeline.Add(stat);
-                                if (stat.Equals(new_ts))
-                                {
-                                    loop = false;
-                                    break;
-                                }
+                                loop = true;
                             }
                             i++;
                             // Grows by 4 per page from 30, and must stay at or below 100 for the
                             // progress bar.
                             DataAccess.Instance.ProgressDownload = DataAccess.Instance.ProgressDownload + 4;
                             Thread.Sleep(500);
+                        }
+                        //sort correctly
+                        buf.Reverse();
+                        //Add & Check
+                        foreach (TwitterStatus stat in buf)
+                        {
+                            DataAccess.Instance.TotalTimeline.Add(stat);
+                            if (stat.Equals(new_ts))
+                                break;
                         }
                         if (chk_post.Checked)
                         {
@@ -394,6 +395,7 @@ namespace TwitterTM
             catch (System.Exception)
             {
                 MessageBox.Show("Uh.. Refresh Error!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                DataAccess.Instance.ProgressDownload = 95;
             }
         }
         #endregion
@@ -421,16 +423,18 @@ namespace TwitterTM
             try
             {
                 //Create file to save Tweets
-                FileStream fs = new FileStream(filePath_Tl, FileMode.Create);
-                BinaryFormatter bf = new BinaryFormatter();
-                bf.Serialize(fs, DataAccess.Instance.TotalTimeline);
-                fs.Close();
+                using (FileStream fs = new FileStream(filePath_Tl, FileMode.Create))
+                {
+                    BinaryFormatter bf = new BinaryFormatter();
+                    bf.Serialize(fs, DataAccess.Instance.TotalTimeline);
+                }
 
                 //Create file to store User Profile
-                FileStream fu = new FileStream(filePath_user, FileMode.Create);
-                BinaryFormatter bu = new BinaryFormatter();
-                bu.Serialize(fu, DataAccess.Instance.User);
-                fu.Close();
+                using (FileStream fu = new FileStream(filePath_user, FileMode.Create))
+                {
+                    BinaryFormatter bu = new BinaryFormatter();
+                    bu.Serialize(fu, DataAccess.Instance.User);
+                }
 
             }
             catch (System.Exception)
@@ -449,10 +453,16 @@ namespace TwitterTM
 
         /// <summary>
         /// Raised on the UI thread, which RetriveTwits then holds in its polling loop until the
-        /// download ends.
+        /// download ends. Without a user nothing is downloaded.
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted_1(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (DataAccess.Instance.User == null)
+            {
+                MessageBox.Show("Uh... Error retrieving the user!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                this.Close();
+                return;
+            }
             RetriveTwits();
         }
 

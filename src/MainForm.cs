@@ -95,10 +95,10 @@ namespace TwitterTM
 			//obtain the last_tweet on each day
 			foreach(TwitterStatus twit in DataAccess.Instance.TotalTimeline)
 			{
-				if(twit.CreatedDate.DayOfYear!=lastday)
+				if(twit.CreatedDate.ToLocalTime().DayOfYear!=lastday)
 				{
 					_dicDays.Add(_totalday,twit.CreatedDate);
-					lastday=twit.CreatedDate.DayOfYear;
+					lastday=twit.CreatedDate.ToLocalTime().DayOfYear;
 					_totalday++;
 				}
 			}
@@ -116,16 +116,18 @@ namespace TwitterTM
 			
 			try
 			{
-				FileStream fstr = new FileStream(fil1,FileMode.Open);
-				BinaryFormatter bn = new BinaryFormatter();
-				DataAccess.Instance.TotalTimeline.Clear();
-				DataAccess.Instance.TotalTimeline = (List<TwitterStatus>)bn.Deserialize(fstr);
-				fstr.Close();
+				using (FileStream fstr = new FileStream(fil1,FileMode.Open))
+				{
+					BinaryFormatter bn = new BinaryFormatter();
+					DataAccess.Instance.TotalTimeline.Clear();
+					DataAccess.Instance.TotalTimeline = (List<TwitterStatus>)bn.Deserialize(fstr);
+				}
 
-				FileStream fstr2 = new FileStream(fil2,FileMode.Open);
-				bn = new BinaryFormatter();
-				DataAccess.Instance.User = (TwitterUser)bn.Deserialize(fstr2);
-				fstr2.Close();
+				using (FileStream fstr2 = new FileStream(fil2,FileMode.Open))
+				{
+					BinaryFormatter bn = new BinaryFormatter();
+					DataAccess.Instance.User = (TwitterUser)bn.Deserialize(fstr2);
+				}
 				
 				try{
 					var imageBytes= File.ReadAllBytes(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\TwitTimeMachine\UserIcon.jpg");
@@ -147,13 +149,11 @@ namespace TwitterTM
 		{
 			try
 			{
-				TimeZone z = TimeZone.CurrentTimeZone;
-				TimeSpan ts = z.GetUtcOffset(DateTime.Now);
-				DateTime date_f = this._dicDays[TimeNumber].Add(ts);
+				DateTime date_f = this._dicDays[TimeNumber].ToLocalTime();
 				lbl_Time.Text = date_f.ToString("yyyy-MM-dd");
 				foreach(TwitterStatus twit in DataAccess.Instance.TotalTimeline)
 				{
-					DateTime date_t = twit.CreatedDate.Add(ts);
+					DateTime date_t = twit.CreatedDate.ToLocalTime();
 					if(date_f.ToString("yyyy-MM-dd")==date_t.ToString("yyyy-MM-dd"))
 					{
 						tbox_Tweets.AppendText(date_t.ToString("yyyy-MM-dd HH:mm:ss\n"));
@@ -174,20 +174,17 @@ namespace TwitterTM
 		{
 			try
 			{
-				TimeZone z = TimeZone.CurrentTimeZone;
-				TimeSpan ts = z.GetUtcOffset(DateTime.Now);
-				
 				lbl_Time.Text = date.ToString("yyyy-MM-dd");
 				
 				foreach(TwitterStatus twit in DataAccess.Instance.TotalTimeline)
 				{
-					DateTime lol = twit.CreatedDate.Add(ts);
+					DateTime lol = twit.CreatedDate.ToLocalTime();
 					string first_date = date.ToString("yyyy-MM-dd");
 					string last_date = lol.ToString("yyyy-MM-dd");
 					if (first_date.Equals(last_date))
 					{
 						DateTime aing = twit.CreatedDate;
-						aing = aing.Add(ts);
+						aing = aing.ToLocalTime();
 						tbox_Tweets.AppendText(aing.ToString("yyyy-MM-dd HH:mm:ss\n"));
 						tbox_Tweets.AppendText(twit.Text);
 						tbox_Tweets.AppendText("\n\n");
@@ -215,7 +212,7 @@ namespace TwitterTM
 			try{
 				for(int x=0;x<_totalday;x++)
 				{
-					if(_dicDays[x].Date == date.Date)
+					if(_dicDays[x].ToLocalTime().Date == date.Date)
 					{
 						tbar_Time.Value=x;
 						break;
@@ -362,9 +359,16 @@ namespace TwitterTM
 				if (result == DialogResult.OK) { 
 					FileStream fstr = new FileStream(openFileDialog1.FileName, FileMode.Open);
                 	BinaryFormatter bn = new BinaryFormatter();
+                	bn.Binder = new TtmBinder();
                 	ttm ttmdata = new ttm();
-                	ttmdata = (ttm)bn.Deserialize(fstr);
-                	fstr.Close(); 
+                	try {
+                		ttmdata = (ttm)bn.Deserialize(fstr);
+                	} catch (Exception) {
+                		MessageBox.Show("Uh... Error reading the file!", @"Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                		return;
+                	} finally {
+                		fstr.Close();
+                	}
                 	
                 	//Cleaning data
                 	DataAccess.Instance.TotalTimeline.Clear();
@@ -429,21 +433,29 @@ namespace TwitterTM
 				path =saveFileDialog1.FileName;
 				FileStream fstr = new FileStream(path,FileMode.Create);
 				BinaryFormatter bn = new BinaryFormatter();     
-				bn.Serialize(fstr, save_data);
-				fstr.Close();
+				try {
+					bn.Serialize(fstr, save_data);
+				} catch (Exception) {
+					MessageBox.Show("Uh... Error saving the file!", @"Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
+				} finally {
+					fstr.Close();
+				}
 				MessageBox.Show("File Saved!",@"Done",MessageBoxButtons.OK); 		
 			}
     	}
 		MemoryStream ImageStream;
 		void PopulateUserData()
 		{
-
+			// A failed download leaves no user, and an account may have no posts.
+			if (DataAccess.Instance.User == null)
+				return;
 			lbl_Username.Text = DataAccess.Instance.User.ScreenName;
 			double statuscount = DataAccess.Instance.User.StatusesCount;
 			
-			lbl_FirstDate.Text = DataAccess.Instance.TotalTimeline[0].CreatedDate.ToString("yyyy-MM-dd");
+			lbl_FirstDate.Text = DataAccess.Instance.TotalTimeline.Count == 0 ? string.Empty : DataAccess.Instance.TotalTimeline[0].CreatedDate.ToString("yyyy-MM-dd");
 			lbl_CreationDate_str.Text = DataAccess.Instance.User.CreatedDate.ToString("yyyy-MM-dd");
-			lbl_FirstTweet_str.Text = DataAccess.Instance.TotalTimeline[0].CreatedDate.ToString("yyyy-MM-dd HH:mm:ss");
+			lbl_FirstTweet_str.Text = DataAccess.Instance.TotalTimeline.Count == 0 ? string.Empty : DataAccess.Instance.TotalTimeline[0].CreatedDate.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 		void SaveTimelineAndUser()
 		{
@@ -454,15 +466,17 @@ namespace TwitterTM
 
 			try
 			{
-				FileStream fstr = new FileStream(fil1,FileMode.Create);
-				BinaryFormatter bn = new BinaryFormatter();
-				bn.Serialize(fstr,DataAccess.Instance.TotalTimeline);
-				fstr.Close();
+				using (FileStream fstr = new FileStream(fil1,FileMode.Create))
+				{
+					BinaryFormatter bn = new BinaryFormatter();
+					bn.Serialize(fstr,DataAccess.Instance.TotalTimeline);
+				}
 
-				FileStream fstr2 = new FileStream(fil2,FileMode.Create);
-				BinaryFormatter bn2 = new BinaryFormatter();
-				bn2.Serialize(fstr2,DataAccess.Instance.User);
-				fstr2.Close();
+				using (FileStream fstr2 = new FileStream(fil2,FileMode.Create))
+				{
+					BinaryFormatter bn2 = new BinaryFormatter();
+					bn2.Serialize(fstr2,DataAccess.Instance.User);
+				}
 			}
 			catch (Exception) 
 			{
@@ -611,7 +625,7 @@ namespace TwitterTM
 				{
 					if(twit.Text.Contains(tbox_Search.Text))
 					{
-						tbox_Tweets.AppendText(twit.CreatedDate.ToString("yyyy-MM-dd HH:mm:ss\n"));
+						tbox_Tweets.AppendText(twit.CreatedDate.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss\n"));
 						tbox_Tweets.AppendText(twit.Text);
 						tbox_Tweets.AppendText("\n\n");
 						found = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using TweetSharp;
 
 namespace TwitterTM
@@ -37,6 +38,21 @@ namespace TwitterTM
         {
             get { return m_UserTokenSecret; }
             set { m_UserTokenSecret = value; }
+        }
+    }
+
+    /// <summary>
+    /// Lets an imported .ttm file create only the program's and TweetSharp's own records and the
+    /// list of posts, so that a file from elsewhere runs no other code as it is read.
+    /// </summary>
+    public class TtmBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName, true);
+            if (type == typeof(List<TwitterStatus>) || type.Assembly == typeof(ttm).Assembly || type.Assembly == typeof(TwitterStatus).Assembly)
+                return type;
+            throw new SerializationException("Not a Twitter Time Machine record: " + typeName);
         }
     }
 }

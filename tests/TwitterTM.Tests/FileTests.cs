@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using TweetSharp;
 using TwitterTM;
@@ -38,6 +39,36 @@ public class FileTests : ProgramTest
             Assert.Equal(2, ((List<TwitterStatus>)Load(Stored("timeline.ttm"))).Count);
             Assert.Equal("2011-06-03", Control<Label>(form, "lbl_Time").Text);
             Assert.Equal(2, messages.Count);
+        }
+    }
+
+    [Serializable]
+    public class Other
+    {
+        public static bool Read;
+
+        [OnDeserialized]
+        private void Done(StreamingContext context)
+        {
+            Read = true;
+        }
+    }
+
+    [Fact]
+    public void ImportReadsNoOtherRecordsAndKeepsTheTimeline()
+    {
+        Post("marty", "2011-06-01 12:00:00", "First day");
+        SavedData("marty", "0");
+        string file = Path.Combine(Root, "other.ttm");
+        Save(file, new Other());
+        using (MainForm form = Started())
+        {
+            ((FileDialog)Field(form, "openFileDialog1")).FileName = file;
+            List<string> messages = Answering(() => Handle(form, "Btn_ImportClick", EventArgs.Empty), null, "Yes", "Open");
+
+            Assert.Equal("Uh... Error reading the file!", messages[2]);
+            Assert.False(Other.Read);
+            Assert.Equal(new[] { "First day" }, Texts());
         }
     }
 }

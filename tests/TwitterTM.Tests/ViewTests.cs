@@ -19,7 +19,7 @@ public class ViewTests : ProgramTest
 
     private static string Local(string utc)
     {
-        return DateTime.SpecifyKind(DateTime.Parse(utc), DateTimeKind.Utc).Add(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now)).ToString("yyyy-MM-dd HH:mm:ss");
+        return DateTime.SpecifyKind(DateTime.Parse(utc), DateTimeKind.Utc).ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss");
     }
 
     [Fact]
@@ -60,7 +60,7 @@ public class ViewTests : ProgramTest
             search.Text = "he ";
             Handle(form, "Tbox_SearchKeyPress", enter);
             Assert.True(enter.Handled);
-            Assert.Equal("2011-06-01 08:15:00\nFirst day with the time machine\n\n2011-06-01 19:42:10\nThe flux capacitor works\n\n", tweets.Text);
+            Assert.Equal(Local("2011-06-01 08:15:00") + "\nFirst day with the time machine\n\n" + Local("2011-06-01 19:42:10") + "\nThe flux capacitor works\n\n", tweets.Text);
 
             search.Text = "Biff";
             Handle(form, "Tbox_SearchKeyPress", enter);
