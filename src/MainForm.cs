@@ -178,14 +178,12 @@ namespace TwitterTM
 				
 				foreach(TwitterStatus twit in DataAccess.Instance.TotalTimeline)
 				{
-					DateTime lol = twit.CreatedDate.ToLocalTime();
-					string first_date = date.ToString("yyyy-MM-dd");
-					string last_date = lol.ToString("yyyy-MM-dd");
-					if (first_date.Equals(last_date))
+					DateTime date_t = twit.CreatedDate.ToLocalTime();
+					string selected_day = date.ToString("yyyy-MM-dd");
+					string twit_day = date_t.ToString("yyyy-MM-dd");
+					if (selected_day.Equals(twit_day))
 					{
-						DateTime aing = twit.CreatedDate;
-						aing = aing.ToLocalTime();
-						tbox_Tweets.AppendText(aing.ToString("yyyy-MM-dd HH:mm:ss\n"));
+						tbox_Tweets.AppendText(date_t.ToString("yyyy-MM-dd HH:mm:ss\n"));
 						tbox_Tweets.AppendText(twit.Text);
 						tbox_Tweets.AppendText("\n\n");
 					}
