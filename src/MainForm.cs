@@ -486,10 +486,10 @@ namespace TwitterTM
             try
             {
             	string imageUrl = DataAccess.Instance.User.ProfileImageUrl;
-            	System.Net.WebRequest response = System.Net.WebRequest.Create(imageUrl);
-            	System.Net.WebResponse respon = response.GetResponse();
+            	System.Net.WebRequest request = System.Net.WebRequest.Create(imageUrl);
+            	System.Net.WebResponse response = request.GetResponse();
 
-            	Image image = Image.FromStream(respon.GetResponseStream());
+            	Image image = Image.FromStream(response.GetResponseStream());
 				pbox_Image.Image=image;
 				string savePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\TwitTimeMachine\UserIcon.jpg";
 				image.Save(savePath);
@@ -506,10 +506,10 @@ namespace TwitterTM
             try
             {
             	string imageUrl = DataAccess.Instance.User.ProfileImageUrl;
-            	System.Net.WebRequest response = System.Net.WebRequest.Create(imageUrl);
-            	System.Net.WebResponse respon = response.GetResponse();
+            	System.Net.WebRequest request = System.Net.WebRequest.Create(imageUrl);
+            	System.Net.WebResponse response = request.GetResponse();
 
-            	UserImportedImage = Image.FromStream(respon.GetResponseStream());
+            	UserImportedImage = Image.FromStream(response.GetResponseStream());
 
 				string savePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\TwitTimeMachine\UserIcon.jpg";
 				UserImportedImage.Save(savePath);
