@@ -132,8 +132,7 @@ namespace TwitterTM
 				try{
 					var imageBytes= File.ReadAllBytes(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\TwitTimeMachine\UserIcon.jpg");
 					ImageStream = new MemoryStream(imageBytes);
-					Image d = Image.FromStream(ImageStream);
-					pbox_Image.Image = d;
+					pbox_Image.Image = Image.FromStream(ImageStream);
 				}catch(Exception){
 					DownloadImageImportBKG.RunWorkerAsync();
 				}
@@ -253,9 +252,6 @@ namespace TwitterTM
 								{ 
 									case "version":
 										remoteversion = new Version(reader.Value);
-										break;
-									case "url":
-										string old = reader.Value;
 										break;
 								}
 							}
@@ -449,7 +445,6 @@ namespace TwitterTM
 			if (DataAccess.Instance.User == null)
 				return;
 			lbl_Username.Text = DataAccess.Instance.User.ScreenName;
-			double statuscount = DataAccess.Instance.User.StatusesCount;
 			
 			lbl_FirstDate.Text = DataAccess.Instance.TotalTimeline.Count == 0 ? string.Empty : DataAccess.Instance.TotalTimeline[0].CreatedDate.ToString("yyyy-MM-dd");
 			lbl_CreationDate_str.Text = DataAccess.Instance.User.CreatedDate.ToString("yyyy-MM-dd");
@@ -610,7 +605,7 @@ namespace TwitterTM
 		}
 		void Tbox_SearchKeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (e.KeyChar == (char)('\r')) 
+			if (e.KeyChar == '\r') 
 			{
 				e.Handled = true;
 				if(tbox_Search.Text.Length<3){
