@@ -229,24 +229,24 @@ namespace TwitterTM
             {
                 DataAccess.Instance.ProgressDownload = 20;
 
-                //Caclculating the numbers of Calls twitters for at most 3200 tweets
-                int NumTwits;
+                //Calculating the number of calls to twitter for at most 3200 tweets
+                int NumPages;
                 // Pages of 200 are needed for at most 3200 posts. For example, 450 posts gives 2
                 // full pages plus a remainder of 50, so 3 pages. 5000 posts is capped to 3200, so
                 // 16 pages. 200 posts or fewer need 1 page.
                 if (DataAccess.Instance.User.StatusesCount > 200)
                 {
-                    System.Int32 NumTwits_ = (DataAccess.Instance.User.StatusesCount > 3200) ? 3200 : DataAccess.Instance.User.StatusesCount;
-                    NumTwits = NumTwits_ / 200;
-                    int rest = NumTwits_ % 200;
-                    if (rest > 0) NumTwits++;
+                    int NumTwits = (DataAccess.Instance.User.StatusesCount > 3200) ? 3200 : DataAccess.Instance.User.StatusesCount;
+                    NumPages = NumTwits / 200;
+                    int rest = NumTwits % 200;
+                    if (rest > 0) NumPages++;
                 }
                 else
-                    NumTwits = 1;
+                    NumPages = 1;
                 DataAccess.Instance.ProgressDownload = 20;
                 //Retrieve the Tweets
                 _Tservice.AuthenticateWith(DataAccess.Instance.Token, DataAccess.Instance.TokenSecret);
-                for (int i = 0; i < NumTwits; i++)
+                for (int i = 0; i < NumPages; i++)
                 {
                     bool isRetreived = false;
                     int tries = 0;
