@@ -111,7 +111,7 @@ namespace TwitterTM
             // backgroundWorker1
             // 
             this.backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
-            this.backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted_1);
+            this.backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
             // 
             // AskUserForm
             // 
@@ -165,13 +165,13 @@ namespace TwitterTM
             {
                 if (DataAccess.Instance.ShortRefresh)
                 {
-                    Thread T_2nd = new Thread(new ThreadStart(T_ShortRefresh));
-                    T_2nd.Start();
+                    Thread shortRefreshThread = new Thread(new ThreadStart(T_ShortRefresh));
+                    shortRefreshThread.Start();
                 }
                 else
                 {
-                    Thread T_1st = new Thread(new ThreadStart(T_RetrieveUI));
-                    T_1st.Start();
+                    Thread retrieveThread = new Thread(new ThreadStart(T_RetrieveUI));
+                    retrieveThread.Start();
                 }
                 //Check in Loop if Thread ended
                 while (DataAccess.Instance.ProgressDownload < 100)
@@ -455,7 +455,7 @@ namespace TwitterTM
         /// Raised on the UI thread, which RetriveTwits then holds in its polling loop until the
         /// download ends. Without a user nothing is downloaded.
         /// </summary>
-        private void backgroundWorker1_RunWorkerCompleted_1(object sender, RunWorkerCompletedEventArgs e)
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (DataAccess.Instance.User == null)
             {
